@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class GameStatus : MonoBehaviour {
+
+	/// <summary>
+	/// Written when a knife hits the sheep, overwritten later by EndGame.
+	/// </summary>
+	public float TimeSurvived = 0;
+	/// <summary>
+	/// End screen, shown by MandiBehavior three seconds after the Mandi appears.
+	/// </summary>
+	public GameObject Canv;
+}
