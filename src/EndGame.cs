@@ -9,16 +9,16 @@ public class EndGame : MonoBehaviour {
 	void Start () 
 	{
 		
-		// Stores the survival time on the butcher's GameStatus and here; the timer runs from level
-		// load, so it counts from the current restart.
-		TimeSurvived = GameObject.FindGameObjectWithTag("Butcher").GetComponent<GameStatus>().TimeSurvived = Time.timeSinceLevelLoad;
+		// Takes the survival time that KnifeHit recorded on the butcher's GameStatus; the timer runs from
+		// level load, so it counts from the current restart.
+		TimeSurvived = GameObject.FindGameObjectWithTag("Butcher").GetComponent<GameStatus>().TimeSurvived;
 		Text[] array = FindObjectsOfType(typeof(Text)) as Text[];
 		foreach(Text text in array)
 		{
 			if(text.gameObject.name == "txtSurvive")
 			{
 				// Minutes then seconds, e.g. 125.4 seconds gives 2:05.
-				text.text += "" + string.Format ("{0:0}:{1:00}", Mathf.Floor(TimeSurvived / 60), (TimeSurvived % 60));
+				text.text += "" + string.Format ("{0:0}:{1:00}", Mathf.Floor(TimeSurvived / 60), Mathf.Floor(TimeSurvived % 60));
 			}
 		}
 	}

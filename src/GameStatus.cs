@@ -3,7 +3,7 @@ using UnityEngine;
 public class GameStatus : MonoBehaviour {
 
 	/// <summary>
-	/// Written when a knife hits the sheep, overwritten later by EndGame.
+	/// Written when a knife hits the sheep, shown by EndGame.
 	/// </summary>
 	public float TimeSurvived = 0;
 	/// <summary>

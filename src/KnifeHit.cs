@@ -24,7 +24,7 @@ public class KnifeHit : MonoBehaviour {
 			Instantiate(Boom,Col.contacts[0].point,Quaternion.identity);
 			//We disable the shooting script so the butcher doesn't shoot more knives
 			GameObject.FindGameObjectWithTag("Butcher").GetComponent<ShootKnife>().enabled = false;
-			// Same time that EndGame records again later when it starts.
+			// The time survived, which EndGame shows.
 			GameObject.FindGameObjectWithTag("Butcher").GetComponent<GameStatus>().TimeSurvived = Time.timeSinceLevelLoad;
 			//And we loop for searching the buildings and the platforms, to deactivate their movement
 			GameObject[] Platforms = GameObject.FindGameObjectsWithTag("Ground");

@@ -83,14 +83,14 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void TheEndScreenShowsTheTime () {
-		Hit(5);
+	public void TheEndScreenShowsTheTimeOfTheHit () {
+		Hit(119.6f);
 		Run(1.1f);
 		Assert.Null(Spawned("Explosion"));
 		Assert.NotNull(Spawned("Mandi"));
 		Run(3.1f);
 		Assert.True(Tagged("Butcher").GetComponent<GameStatus>().Canv.activeSelf);
-		Assert.Matches(@"^\d+:\d\d$", Engine.objects.Find(g => g.name == "txtSurvive").GetComponent<Text>().text);
+		Assert.Equal("1:59", Engine.objects.Find(g => g.name == "txtSurvive").GetComponent<Text>().text);
 	}
 
 	[Fact]
