@@ -18,7 +18,7 @@ public class EndGame : MonoBehaviour {
 			if(text.gameObject.name == "txtSurvive")
 			{
 				// Minutes then seconds, e.g. 125.4 seconds gives 2:05.
-				text.text += "" + string.Format ("{0:0}:{1:00}", Mathf.Floor(TimeSurvived / 60), Mathf.Floor(TimeSurvived % 60));
+				text.text += string.Format ("{0:0}:{1:00}", Mathf.Floor(TimeSurvived / 60), Mathf.Floor(TimeSurvived % 60));
 			}
 		}
 	}
